@@ -404,15 +404,15 @@ namespace LOS_MSGEditor
 				return;
 			}
 
-			// Commits the current edit so the grid shows the latest text.
-			SaveCharaMSGDataCreate();
-
 			if (IDSelectBox.Items.Count > 0)
 			{
+				// Commits the current edit so the grid shows the latest text.
+				SaveCharaMSGDataCreate();
+
 				stCharaCommentData[] CharaData = new stCharaCommentData[IDSelectBox.Items.Count];
 				IDSelectBox.Items.CopyTo(CharaData, 0);
 
-				if (GridForm != null)
+				if (GridForm != null && !GridForm.IsDisposed)
 				{
 					GridForm.ReloadData(CharaData);
 				}

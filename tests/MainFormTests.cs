@@ -275,6 +275,27 @@ namespace LOS_MSGEditor.Tests
         }
 
         [Fact]
+        public void GridReopensAfterItsWindowIsClosed()
+        {
+            MainForm form = Open(WriteMSG(NewDir(), "Bfile01.n00", Records("甲")));
+            Press(form, Keys.F4);
+            Get<cMSGGridForm>(form, "GridForm").Close();
+            Press(form, Keys.F4);
+            Assert.True(Get<cMSGGridForm>(form, "GridForm").Visible);
+            Assert.Equal("甲", Row(Grid(form), 0)[3]);
+        }
+
+        [Fact]
+        public void GeneralFileGridReopensAfterItsWindowIsClosed()
+        {
+            MainForm form = Open(WriteMSG(NewDir(), "System.n00", "一", "二", "三", "四", "五"));
+            Get<cMSGGridForm>(form, "GridForm").Close();
+            Click(form, "btnGridView");
+            Assert.True(Get<cMSGGridForm>(form, "GridForm").Visible);
+            Assert.Equal("一", Row(Grid(form), 0)[4]);
+        }
+
+        [Fact]
         public void BackUpCopiesMessageFilesIntoDatedFolder()
         {
             string dir = NewDir();
