@@ -52,7 +52,7 @@ namespace LOS_MSGEditor
 
                     _Mdata = new stETCCommentData[data.Count];
 
-                    for (int II = 0; II < data.Count / 5; II++)
+                    for (int II = 0; II < data.Count - 1; II++)
                     {
                         _Mdata[II] = new stETCCommentData(data, II);
                         ViewGrid.Rows.Add(_Mdata[II].DataNo, _Mdata[II].Length, "", "", _Mdata[II].Comment);

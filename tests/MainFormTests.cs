@@ -275,6 +275,15 @@ namespace LOS_MSGEditor.Tests
         }
 
         [Fact]
+        public void GeneralFileOpensGridOfEveryMessage()
+        {
+            string[] messages = Enumerable.Range(0, 11).Select(i => "文" + i).ToArray();
+            MainForm form = Open(WriteMSG(NewDir(), "System.n00", messages));
+            DataGridView grid = Grid(form);
+            Assert.Equal(messages, Enumerable.Range(0, grid.Rows.Count - 1).Select(i => Row(grid, i)[4]));
+        }
+
+        [Fact]
         public void GridReopensAfterItsWindowIsClosed()
         {
             MainForm form = Open(WriteMSG(NewDir(), "Bfile01.n00", Records("甲")));
