@@ -238,9 +238,8 @@ namespace LOS_MSGEditor
             for (int i = 2; i < 6; i++)
             {
                 string cstr = data.MSGStringData[(dataNo * 5) + i];
-                // This removes a trailing literal backslash-n pair. Substring throws if a line is
-                // shorter than two characters.
-                if (cstr.Substring(cstr.Length - 2) == "\\n")
+                // This removes a trailing literal backslash-n pair.
+                if (cstr.EndsWith("\\n", StringComparison.Ordinal))
                 {
                     cstr = cstr.Substring(0, cstr.Length - 2);
                 }

@@ -218,6 +218,21 @@ namespace LOS_MSGEditor.Tests
         }
 
         [Fact]
+        public void SavedShortestCommentOpensAgain()
+        {
+            string path = WriteMSG(NewDir(), "Bfile01.n00", Records("甲", "乙"));
+            MainForm form = Open(path);
+            List(form).SelectedIndex = 0;
+            Box(form, "txtDataField").Text = new string('a', 55);
+            List(form).SelectedIndex = 1;
+            Click(form, "btnSaveMSGData");
+
+            form = Open(path);
+            List(form).SelectedIndex = 0;
+            Assert.Equal(new string('ａ', 55), Box(form, "txtDataField").Text);
+        }
+
+        [Fact]
         public void StepFileAsksAboutUnsavedChanges()
         {
             string dir = NewDir();
