@@ -452,6 +452,7 @@ namespace LOS_MSGEditor
 						// The comment is stored in full-width form so that its length counts the
 						// same as the fixed line sizes when saving.
 						CharaData[EditNo].Comment = Strings.StrConv(txtDataField.Text, VbStrConv.Wide, 0);
+						CharaData[EditNo].Length = CharaData[EditNo].Comment.Length;
 						CharaData[EditNo].Changed = true;
 
 						// The list is rebuilt so that the changed entry is shown again, which

@@ -284,9 +284,10 @@ namespace LOS_MSGEditor.Tests
 
             List(form).SelectedIndex = 0;
             Box(form, "txtNameField").Text = "丙";
+            Box(form, "txtDataField").Text = new string('c', 65);
             Click(form, "btnGridView");
             Assert.Same(grid, Grid(form));
-            Assert.Equal("丙", Row(grid, 0)[3]);
+            Assert.Equal(new object[] { 1, 65, 0, "丙", new string('ｃ', 65) }, Row(grid, 0));
         }
 
         [Fact]
