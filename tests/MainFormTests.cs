@@ -64,10 +64,13 @@ namespace LOS_MSGEditor.Tests
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
-        static MainForm Open(string path, string nameListPath = "")
+        static MainForm Open(string path, string nameListPath = "", MainForm form = null)
         {
-            var form = new MainForm();
-            form.Show();
+            if (form == null)
+            {
+                form = new MainForm();
+                form.Show();
+            }
             form.GetType().GetField("_nameListPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, nameListPath);
             Call(form, "LoadMSGFile", path);
             return form;
@@ -366,8 +369,7 @@ namespace LOS_MSGEditor.Tests
             File.WriteAllText(Path.Combine(listDir, "CharacterList.txt"), "0\tx\t名将\n");
             string path = WriteMSG(NewDir(), "Bfile01.n00", Records("甲"));
             MainForm form = Open(path, listDir);
-            form.GetType().GetField("_nameListPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, NewDir());
-            Call(form, "LoadMSGFile", path);
+            Open(path, NewDir(), form);
             List(form).SelectedIndex = 0;
             Assert.Equal("名将", Box(form, "txtNameField").Text);
         }
