@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -120,7 +121,7 @@ namespace LOS_MSGEditor
             newData[length - 2] = 0x00;
             newData[length - 1] = 0x00;
 
-            if (_data.Equals(newData))
+            if (_data.SequenceEqual(newData))
             {
                 return;
             }
@@ -135,7 +136,7 @@ namespace LOS_MSGEditor
         {
             // The backup name is prefixed with the old file's last write time, not the current
             // time.
-            string nowDate = File.GetLastWriteTime(_filePath).ToString("yyMMddhhmmss_");
+            string nowDate = File.GetLastWriteTime(_filePath).ToString("yyMMddHHmmss_");
             // The old file is moved aside before writing, so it survives as the backup. File.Move
             // throws if a file with the backup name already exists.
             File.Move(_filePath, _fileDir + "\\" + nowDate + _fileName);

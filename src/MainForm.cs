@@ -148,6 +148,7 @@ namespace LOS_MSGEditor
 			OpenFileDialog openDlg = new OpenFileDialog();
 			if (openDlg.ShowDialog() != DialogResult.OK)
 			{
+				openDlg.Dispose();
 				return;
 			}
 
@@ -205,6 +206,7 @@ namespace LOS_MSGEditor
 					}
 				}
 			}
+			SR.Close();
 
 			_nameList = dic;
 		}
@@ -243,7 +245,7 @@ namespace LOS_MSGEditor
 				// 名前
 				table[(i * 5) + 1] = offset;
 				SB.Append(CharaData[i].Name);
-				offset += CharaData[i].Name.Length * 2;
+				offset += Encoding.GetEncoding(932).GetByteCount(CharaData[i].Name);
 
 				// 改行
 				table[(i * 5) + 2] = offset;
@@ -309,8 +311,11 @@ namespace LOS_MSGEditor
 					LoadMSGData(EditNo);
 					break;
 				case Keys.F10:
-					SaveCharaMSGDataCreate();
-					_work_data.Save();
+					if (_work_data.Type == MSGType.武将 || _work_data.Type == MSGType.家宝)
+					{
+						SaveCharaMSGDataCreate();
+						_work_data.Save();
+					}
 					break;
 			}
 		}
@@ -529,7 +534,7 @@ namespace LOS_MSGEditor
 		{
 			// Compared with the stored name so that reloading the same text clears the change
 			// mark.
-			if (txtNameField.Text == ((stCharaCommentData)IDSelectBox.SelectedItem).Name)
+			if (IDSelectBox.SelectedItem == null || txtNameField.Text == ((stCharaCommentData)IDSelectBox.SelectedItem).Name)
 			{
                 txtNameField.BackColor = Color.White;
                 return;
@@ -564,7 +569,7 @@ namespace LOS_MSGEditor
 			// instead.
 			if (Directory.Exists(pathDirectryName))
 			{
-                timeStr = DateTime.Now.ToString("yyyyMMdd_hhmm");
+                timeStr = DateTime.Now.ToString("yyyyMMdd_HHmm");
                 pathDirectryName = _work_data.FileDirectry + @"\" + timeStr;
 			}
 

@@ -205,13 +205,16 @@ namespace LOS_MSGEditor.Tests
             string path = WriteMSG(dir, "Bfile01.n00", Records("甲", "乙"));
             File.SetLastWriteTime(path, new DateTime(2020, 1, 2, 10, 4, 5));
             byte[] before = File.ReadAllBytes(path);
-            MainForm form = Open(path);
+            var form = new MainForm();
+            form.Show();
+            Press(form, Keys.F10); // nothing to save before a file is open
+            Open(path, "", form);
             List(form).SelectedIndex = 1;
-            Box(form, "txtNameField").Text = "丙";
+            Box(form, "txtNameField").Text = "丙x";
             Box(form, "txtDataField").Text = new string('b', 60);
 
             Press(form, Keys.F10);
-            string[] expected = Records("甲", "丙");
+            string[] expected = Records("甲", "丙x");
             expected[7] = new string('ｂ', 18) + "\\n";
             expected[8] = expected[7];
             expected[9] = expected[7];
@@ -297,7 +300,10 @@ namespace LOS_MSGEditor.Tests
         public void GeneralFileOpensGridOfEveryMessage()
         {
             string[] messages = Enumerable.Range(0, 11).Select(i => "文" + i).ToArray();
-            MainForm form = Open(WriteMSG(NewDir(), "System.n00", messages));
+            string path = WriteMSG(NewDir(), "System.n00", messages);
+            MainForm form = Open(path);
+            Press(form, Keys.F10); // a general file is not saved
+            Assert.Equal(messages, new MSGData(path).MSGStringData.Take(11));
             DataGridView grid = Grid(form);
             Assert.Equal(messages, Enumerable.Range(0, grid.Rows.Count - 1).Select(i => Row(grid, i)[4]));
         }
@@ -342,10 +348,14 @@ namespace LOS_MSGEditor.Tests
         [Fact]
         public void FieldColoursFollowTheRules()
         {
-            MainForm form = Open(WriteMSG(NewDir(), "Bfile01.n00", Records("甲", "乙")));
-            List(form).SelectedIndex = 0;
+            var form = new MainForm();
+            form.Show();
             TextBox data = Box(form, "txtDataField");
             TextBox name = Box(form, "txtNameField");
+            name.Text = "甲"; // no record selected yet
+            Assert.Equal(Color.White, name.BackColor);
+            Open(WriteMSG(NewDir(), "Bfile01.n00", Records("甲", "乙")), "", form);
+            List(form).SelectedIndex = 0;
             foreach (int length in new[] { 54, 55, 72, 73 })
             {
                 data.Text = new string('a', length);
