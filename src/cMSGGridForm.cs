@@ -21,18 +21,18 @@ namespace LOS_MSGEditor
             {
                 case MSGType.武将:
                 case MSGType.家宝:
-                    int I;
-                    int.TryParse(data.FileName.Substring(5, 2), out I);
+                    int fileNo;
+                    int.TryParse(data.FileName.Substring(5, 2), out fileNo);
 
                     // Every five records make one grid row, so a Count of 12 gives 2 rows and the
                     // last 2 records are dropped.
-                    int J = data.Count / 5;
-                    _Rdata = new stCharaCommentData[J];
+                    int count = data.Count / 5;
+                    _Rdata = new stCharaCommentData[count];
 
-                    for (int II = 0; II < data.Count / 5; II++)
+                    for (int i = 0; i < count; i++)
                     {
-                        _Rdata[II] = new stCharaCommentData(data, II, I);
-                        ViewGrid.Rows.Add(_Rdata[II].DataNo, _Rdata[II].Length, _Rdata[II].ID, _Rdata[II].Name, _Rdata[II].Comment);
+                        _Rdata[i] = new stCharaCommentData(data, i, fileNo);
+                        ViewGrid.Rows.Add(_Rdata[i].DataNo, _Rdata[i].Length, _Rdata[i].ID, _Rdata[i].Name, _Rdata[i].Comment);
                     }
 
                     // Heirloom files start with "Kfile", so the name column header changes from
@@ -52,10 +52,10 @@ namespace LOS_MSGEditor
 
                     _Mdata = new stETCCommentData[data.Count];
 
-                    for (int II = 0; II < data.Count - 1; II++)
+                    for (int i = 0; i < data.Count - 1; i++)
                     {
-                        _Mdata[II] = new stETCCommentData(data, II);
-                        ViewGrid.Rows.Add(_Mdata[II].DataNo, _Mdata[II].Length, "", "", _Mdata[II].Comment);
+                        _Mdata[i] = new stETCCommentData(data, i);
+                        ViewGrid.Rows.Add(_Mdata[i].DataNo, _Mdata[i].Length, "", "", _Mdata[i].Comment);
                     }
 
                     break;
@@ -67,9 +67,9 @@ namespace LOS_MSGEditor
             InitializeComponent();
             _Rdata = data;
 
-            for (int I = 0; I < data.Length; I++)
+            for (int i = 0; i < data.Length; i++)
             {
-                ViewGrid.Rows.Add(_Rdata[I].DataNo, _Rdata[I].Length, _Rdata[I].ID, _Rdata[I].Name, _Rdata[I].Comment);
+                ViewGrid.Rows.Add(_Rdata[i].DataNo, _Rdata[i].Length, _Rdata[i].ID, _Rdata[i].Name, _Rdata[i].Comment);
             }
         }
 
@@ -79,9 +79,9 @@ namespace LOS_MSGEditor
             // Clear first so rows from the earlier set are not kept.
             ViewGrid.Rows.Clear();
 
-            for (int I = 0; I < data.Length; I++)
+            for (int i = 0; i < data.Length; i++)
             {
-                ViewGrid.Rows.Add(_Rdata[I].DataNo, _Rdata[I].Length, _Rdata[I].ID, _Rdata[I].Name, _Rdata[I].Comment);
+                ViewGrid.Rows.Add(_Rdata[i].DataNo, _Rdata[i].Length, _Rdata[i].ID, _Rdata[i].Name, _Rdata[i].Comment);
             }
         }
     }
