@@ -94,20 +94,20 @@ namespace LOS_MSGEditor
 
 			stCharaCommentData[] CharaData;
 
-			int chara_no = 0;
+			int file_no = 0;
             if (_work_data.Type == MSGType.武将 || _work_data.Type == MSGType.家宝)
 			{
 				// The two characters at index 5 of the file name are taken as a number; if they
-				// are not digits, chara_no stays 0.
-				int.TryParse(_work_data.FileName.Substring(5, 2), out chara_no);
+				// are not digits, file_no stays 0.
+				int.TryParse(_work_data.FileName.Substring(5, 2), out file_no);
 
 				// Each entry takes five message records (name and four comment parts), so any
 				// leftover records after division are ignored.
 				int count = _work_data.Count / 5;
 				CharaData = new stCharaCommentData[count];
-				for (int i = 0; i < _work_data.Count / 5; i++)
+				for (int i = 0; i < count; i++)
 				{
-					CharaData[i] = new stCharaCommentData(_work_data, i, chara_no);
+					CharaData[i] = new stCharaCommentData(_work_data, i, file_no);
 				}
 			}
 			else
