@@ -136,10 +136,10 @@ namespace LOS_MSGEditor
         {
             // The backup name is prefixed with the old file's last write time, not the current
             // time.
-            string nowDate = File.GetLastWriteTime(_filePath).ToString("yyMMddHHmmss_");
+            string lastWriteDate = File.GetLastWriteTime(_filePath).ToString("yyMMddHHmmss_");
             // The old file is moved aside before writing, so it survives as the backup. File.Move
             // throws if a file with the backup name already exists.
-            File.Move(_filePath, _fileDir + "\\" + nowDate + _fileName);
+            File.Move(_filePath, _fileDir + "\\" + lastWriteDate + _fileName);
             File.WriteAllBytes(_filePath, _data);
             _beforeWriteFlag = false;
         }
